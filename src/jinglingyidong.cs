@@ -133,9 +133,9 @@ public class jinglingyidong : MonoBehaviour {
 			BMaxHP+=2*Time.deltaTime;
 		}
 
-		// The object is removed only once both health values are zero or below.
+		// Draining stops once both health values are zero or below; youUI still reads them.
 		if (AMaxHP <= 0 & BMaxHP <= 0) {
-			Destroy (gameObject);
+			enabled = false;
 		}
 	}
 

@@ -40,6 +40,8 @@ public class shexinger : MonoBehaviour
 			Vector2 offset1 = new Vector2();
 			Vector2 offset2 = new Vector2();
 			
+			// 两指距离比上一帧大则向前，变小则向后
+			isforward = Vector2.Distance(Input.touches[0].position, Input.touches[1].position) > Vector2.Distance(oposition1, oposition2) ? 1 : -1;
 			// Only the first two touches are read. An ended touch stops the loop early.
 			for (int i = 0; i < 2; i++)
 			{

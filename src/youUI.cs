@@ -262,7 +262,7 @@ public class youUI : MonoBehaviour {
 		jieshaoBb.text="火娃：夜精灵那里应该有办法";
 	}
 	public void datongguanka(){
-
+		TG ();
 		}
 	public void Yunyindao(){
 		yindao.enabled = true;
