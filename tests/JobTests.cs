@@ -271,11 +271,13 @@ public class JobTests {
 		Do("Canvas guanbiXunxi");
 		Assert.False(UI.xunxi.enabled);
 		string[] notices = { "heishenXunxi", "heichuanXunxi", "huohuoshan", "huoyongsheng", "huoyuangu", "yunfeng", "yunjihuo" };
+		var texts = new System.Collections.Generic.HashSet<string>();
 		foreach (string notice in notices) {
-			Do("Canvas " + notice);
+			Do("Canvas guanbiXunxi", "Canvas " + notice);
 			Assert.True(UI.xunxi.enabled);
+			texts.Add(UI.xunxineirong.text);
 		}
-		Assert.Equal(notices.Length, notices.Select(n => { Do("Canvas " + n); return UI.xunxineirong.text; }).Distinct().Count());
+		Assert.Equal(notices.Length, texts.Count);
 	}
 
 	// Each line method shows its lines, and the panel closes itself after 4 s, its lines blanked.
