@@ -30,7 +30,7 @@ namespace UnityEngine {
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			foreach (Component c in from.components.Skip(1))
-				copy.Add(c.CopyFor(copy));
+				copy.Add(c.Copy());
 			if (original is GameObject)
 				return copy as T;
 			return copy.components[from.components.IndexOf((Component)(Object)original)] as T;
@@ -116,7 +116,7 @@ namespace UnityEngine {
 		public string tag { get { return gameObject.tag; } }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 
-		internal Component CopyFor(GameObject owner) {
+		internal Component Copy() {
 			Component c = (Component)MemberwiseClone();
 			MonoBehaviour b = c as MonoBehaviour;
 			if (b != null)
@@ -169,8 +169,8 @@ namespace UnityEngine {
 			return Engine.loading = new AsyncOperation { scene = name };
 		}
 
-		// The host's call, not the engine's: runs frames of 1/64 s for that many seconds of real
-		// time, at least one.
+		// The host's call, not the engine's: runs frames of 1/64 s for that many seconds, at least
+		// one.
 		public static void Run(float seconds) {
 			int frames = Math.Max(1, (int)Math.Round(seconds * 64));
 			for (int i = 0; i < frames; i++)
@@ -201,11 +201,11 @@ namespace UnityEngine {
 			foreach (MonoBehaviour b in scripts)
 				if (b != null && b.enabled && !b.started) {
 					b.started = true;
-					Call(b, "Start", new object[0]);
+					Call(b, Method(b, "Start"), new object[0]);
 				}
 			foreach (MonoBehaviour b in scripts)
 				if (b != null && b.enabled && b.started && b.gameObject.activeInHierarchy)
-					Call(b, "Update", new object[0]);
+					Call(b, Method(b, "Update"), new object[0]);
 			foreach (var r in waiting) {
 				if (r.Key == null) {
 					routines.Remove(r);
@@ -239,22 +239,27 @@ namespace UnityEngine {
 		internal static void Send(GameObject target, string name, object[] args) {
 			bool received = false;
 			foreach (MonoBehaviour b in target.GetComponents<MonoBehaviour>()) {
-				MethodInfo m = b.GetType().GetMethod(name, Any);
+				MethodInfo m = Method(b, name);
 				if (m == null)
 					continue;
 				received = true;
-				Call(b, name, m.GetParameters().Length == 0 ? new object[0] : args);
+				Call(b, m, m.GetParameters().Length == 0 ? new object[0] : args);
 			}
 			if (!received)
 				Debug.LogError("SendMessage " + name + " has no receiver!");
 		}
 
-		// An exception is logged and the frame goes on, as in the engine.
-		static void Call(MonoBehaviour b, string name, object[] args) {
+		// The script's method of that name, or null; looked up once for each type.
+		static MethodInfo Method(MonoBehaviour b, string name) {
 			string key = b.GetType().FullName + "." + name;
 			MethodInfo m;
 			if (!methods.TryGetValue(key, out m))
 				methods[key] = m = b.GetType().GetMethod(name, Any);
+			return m;
+		}
+
+		// An exception is logged and the frame goes on, as in the engine.
+		static void Call(MonoBehaviour b, MethodInfo m, object[] args) {
 			try {
 				if (m != null)
 					m.Invoke(b, args);
