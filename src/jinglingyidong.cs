@@ -58,8 +58,8 @@ public class jinglingyidong : MonoBehaviour {
 	public static float cuchunA;
 	public static float cuchunB;
 	void Start () {
-		PlayerPrefs.SetFloat ("cc",cuchunA);
-		PlayerPrefs.SetFloat ("cc",cuchunB);
+		PlayerPrefs.SetFloat ("ccA",cuchunA);
+		PlayerPrefs.SetFloat ("ccB",cuchunB);
 		Bchusheng ();
 		guangyuan = false;
 		fengsub = false;

@@ -14,14 +14,14 @@ public class qiangtiziji : MonoBehaviour {
 		// Each axis speed lies within plus or minus 1.
 		wux= Random.Range (-Random.value,Random.value);
 		wuz= Random.Range (-Random.value,Random.value);
+		// The limit is drawn once as an integer from 2 to 9.
+		jiesu = Random.Range (2,10);
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		jishixiaohui+=Time.deltaTime;
-		// The limit is redrawn every frame as an integer from 2 to 9. Removing the component stops
-		// the drift and leaves the object where it is.
-		jiesu = Random.Range (2,10);
+		// Removing the component stops the drift and leaves the object where it is.
 		transform.Translate (3*wux * Time.deltaTime,0, 3*wuz * Time.deltaTime);
 		if (jishixiaohui>=jiesu) {
 			Destroy (this);
