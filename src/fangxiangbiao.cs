@@ -12,7 +12,7 @@ public class fangxiangbiao : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		daodan2.LookAt(fangx.transform);
+		daodan2.LookAt(fangx);
 		print (daodan2.localEulerAngles.y);
 	}
 	void Example(){

@@ -296,18 +296,18 @@ public class youUI : MonoBehaviour {
 	/// different direction and force mode.
 	/// </summary>
 	IEnumerator Shatg(){
-		A.gameObject.GetComponent<Rigidbody> ().AddForce (0, 150, 5);
-		B.gameObject.GetComponent<Rigidbody> ().AddForce (0, 150, 5);
+		A.GetComponent<Rigidbody> ().AddForce (0, 150, 5);
+		B.GetComponent<Rigidbody> ().AddForce (0, 150, 5);
 		yield return 0;
 	} 
 	IEnumerator yuntg(){
-		A.gameObject.GetComponent<Rigidbody> ().AddForce (0, -15, 5,ForceMode.Acceleration);
-		B.gameObject.GetComponent<Rigidbody> ().AddForce (0, -15, 5,ForceMode.Acceleration);
+		A.GetComponent<Rigidbody> ().AddForce (0, -15, 5,ForceMode.Acceleration);
+		B.GetComponent<Rigidbody> ().AddForce (0, -15, 5,ForceMode.Acceleration);
 		yield return 0;
 	} 
 	IEnumerator heitg(){
-		A.gameObject.GetComponent<Rigidbody> ().AddForce (0, 15,0,ForceMode.Acceleration);
-		B.gameObject.GetComponent<Rigidbody> ().AddForce (0, 15,0,ForceMode.Acceleration);
+		A.GetComponent<Rigidbody> ().AddForce (0, 15,0,ForceMode.Acceleration);
+		B.GetComponent<Rigidbody> ().AddForce (0, 15,0,ForceMode.Acceleration);
 		yield return 0;
 	} 
 	public void Querenyindao(){

@@ -26,20 +26,13 @@ public class zengyiA : MonoBehaviour {
 		// Destroy in lubiaoA runs.
 		if(daodan2 != null){
 
-			daodan2.LookAt(jingB.transform.position);
+			daodan2.LookAt(jingB.position);
 			
 			//自己的位置
-			float  zijix = transform.position.x;
-			float  zijiz = transform.position.z;
-			float  zijiy = transform.position.y;
-			
-			Vector3  a = new Vector3(zijix, zijiy,zijiz);
+			Vector3  a = transform.position;
 			
 			//刀的位置
-			float  daox = daodan2.transform.position.x;
-			float  daoz = daodan2.transform.position.z;
-			
-			Vector3  b = new Vector3(daox,zijiy+3,daoz);
+			Vector3  b = new Vector3(daodan2.position.x, a.y+3, daodan2.position.z);
 			
 			// Each frame the marker is put 3 units above the player's height at its own x and z,
 			// then moved at most 2 units toward the player. The step is per frame, not per second.
@@ -231,10 +224,10 @@ public class zengyiA : MonoBehaviour {
 	
 	public void minggA(){
 		
-		GameObject Sfaguo = (GameObject)Instantiate(ga, transform.position,transform.rotation);
+		GameObject Sfaguo = Instantiate(ga, transform.position,transform.rotation);
 		// Parented so the effect follows the player for its 10 seconds.
 		Sfaguo.transform.parent = transform;
-		Destroy(Sfaguo.gameObject, 10.0f); //10秒后消失
+		Destroy(Sfaguo, 10.0f); //10秒后消失
 		
 	}
 	

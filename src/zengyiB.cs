@@ -14,7 +14,7 @@ public class zengyiB : MonoBehaviour {
 		// As zengyiA does for A: the marker faces A and settles above B until it is destroyed.
 		if(daodan2 != null){
 
-			daodan2.LookAt(jingA.transform.position);
+			daodan2.LookAt(jingA.position);
 
 			//自己的位置
 			Vector3  a = transform.position;
@@ -43,10 +43,10 @@ public class zengyiB : MonoBehaviour {
 
 	public void minggB(){
 
-		GameObject Sfaguo = (GameObject)Instantiate(ga, transform.position,transform.rotation);
+		GameObject Sfaguo = Instantiate(ga, transform.position,transform.rotation);
 		// Parented so the effect follows B for its 10 seconds.
 		Sfaguo.transform.parent = transform;
-		Destroy(Sfaguo.gameObject, 10.0f); //10秒后消失
+		Destroy(Sfaguo, 10.0f); //10秒后消失
 
 	}
 }
