@@ -42,17 +42,17 @@ public class zengyiA : MonoBehaviour {
 		}
 	}
 	
-	void OnTriggerEnter(Collider Collider2d)
+	void OnTriggerEnter(Collider other)
 	{
 		
 		//水
-		if(Collider2d.gameObject.CompareTag("Water"))
+		if(other.gameObject.CompareTag("Water"))
 		{
 			
 			//出水激活音效
 			GameObject.Find("kongzhi").GetComponent<jinglingyidong>().shuA();
 			
-			Destroy(Collider2d.gameObject);	//水消失
+			Destroy(other.gameObject);	//水消失
 			GameObject shui = Instantiate(prefab, transform.position, transform.rotation);
 			// Parenting keeps the water effect moving with the player.
 			shui.transform.parent = transform;     //相对父物体变换中心
@@ -62,7 +62,7 @@ public class zengyiA : MonoBehaviour {
 		}
 		
 		
-		if(Collider2d.gameObject.CompareTag("yu"))
+		if(other.gameObject.CompareTag("yu"))
 		{
 			
 			GameObject.Find("kongzhi").GetComponent<jinglingyidong>().Ayu();	//激活鱼音效
@@ -200,10 +200,10 @@ public class zengyiA : MonoBehaviour {
 		
 	}
 	
-	void OnTriggerExit(Collider  collision)
+	void OnTriggerExit(Collider  other)
 	{
 		
-		if(collision.gameObject.CompareTag("yu"))
+		if(other.gameObject.CompareTag("yu"))
 		{
 			
 			// Pairs with Ayu in OnTriggerEnter and ends the fish cue when the player leaves the
